@@ -40,8 +40,7 @@ namespace GALDATIA
         /// <param name="n">数据域(offset ~ n)结束</param>
         public static void MakeCRC(byte[] buf, int offset, int n)
         {
-            int i;
-            i = offset;
+            int i = offset;
             ushort uiCrc = 0xffff;
             for (; i < n; i++)
             {
