@@ -53,7 +53,6 @@ namespace GALDATIA
                     {
                         uiCrc = Convert.ToUInt16(uiCrc ^ 0xa001);
                     }
-                    uiCrc = Convert.ToUInt16(uiCrc & 0xffff);
                 }
             }
             buf[i] = Convert.ToByte(uiCrc % 256);
